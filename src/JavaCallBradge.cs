@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class JavaCallBradge : MonoBehaviour
+{
+    public void setQuitTime() {
+        
+    }
+
+}
