@@ -122,11 +122,6 @@ namespace UnityEngine
             return new Vector3(v.x, v.y, 0);
         }
 
-        public static implicit operator Vector2(Vector3 v)
-        {
-            return new Vector2(v.x, v.y);
-        }
-
         public override string ToString()
         {
             return string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2})", x, y);
