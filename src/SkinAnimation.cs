@@ -283,7 +283,8 @@ public class SkinAnimation : MonoBehaviour
         boarSeq2.Append(boat2.transform.DOMoveX(-originPos3.x, boatTime));
         boarSeq2.Append(boat2.transform.DOMoveX(originPos3.x, boatTime).SetDelay(boatTime));
         boatSeq.AppendInterval(boatTime);
-        // Delays boat2's first start by boatTime so the two boats do not move in step.
+        // Delays each of boat2's loops by boatTime, as boatSeq waits boatTime at its end, so both
+        // loops take 4 boatTime and the two boats do not move in step.
         boarSeq2.SetDelay(boatTime);
         boarSeq2.SetLoops(-1);
     }
@@ -404,8 +405,9 @@ public class SkinAnimation : MonoBehaviour
     {
         cobwebSeq = DOTween.Sequence();
         // The web lowers to 57 percent of its start height, for example from y 5 to 2.85. It plays
-        // once with no loop.
+        // once with no loop, and is kept so that restartAnimation can replay it.
         cobwebSeq.Append(cobweb.transform.DOMoveY(originPos.y * 0.57f, cobwebTime).SetDelay(1f));
+        cobwebSeq.SetAutoKill(false);
 
 
         spiderSeq = DOTween.Sequence();

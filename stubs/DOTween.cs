@@ -1,7 +1,8 @@
 // Replacement for the tween library DG.Tweening, written from its callers in this game: only the
 // members they call. It really moves transforms over the engine's frame time, ticked from a hidden
 // behaviour's Update. A tween plays by itself from the next frame and takes its start value when it
-// begins; it kills itself once all its loops are done.
+// begins; each loop starts again from there. It kills itself once all its loops are done, unless
+// SetAutoKill(false) keeps it for a restart.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -31,7 +32,7 @@ namespace DG.Tweening
     {
         internal float delay;
         internal int loops = 1;
-        internal bool killed;
+        internal bool killed, autoKill = true;
         internal double delayLeft, position;
         private int loopsDone;
 
@@ -45,6 +46,10 @@ namespace DG.Tweening
 
         internal void Tick(double deltaTime)
         {
+            if (loopsDone == loops)
+            {
+                return;
+            }
             delayLeft -= deltaTime;
             if (delayLeft > 0)
             {
@@ -60,16 +65,12 @@ namespace DG.Tweening
             Goto(Duration);
             if (++loopsDone == loops)
             {
-                killed = true;
+                killed = autoKill;
                 return;
             }
             position -= Duration;
-            Reset();
+            Rewind();
             Goto(position);
-        }
-
-        internal virtual void Reset()
-        {
         }
 
         internal void Replay()
@@ -120,11 +121,6 @@ namespace DG.Tweening
             {
                 apply(0);
             }
-            Reset();
-        }
-
-        internal override void Reset()
-        {
             begun = false;
         }
 
@@ -229,9 +225,14 @@ namespace DG.Tweening
             }
         }
 
-        internal override void Reset()
+        // Moves every item later, so the interval plays again at each loop.
+        internal void PrependInterval(float interval)
         {
-            items.ForEach(item => item.Value.Reset());
+            for (var i = 0; i < items.Count; i++)
+            {
+                items[i] = new KeyValuePair<double, Tween>(items[i].Key + interval, items[i].Value);
+            }
+            end += interval;
         }
     }
 
@@ -317,11 +318,23 @@ namespace DG.Tweening
             return tween.SetEase(ease);
         }
 
-        // On a sequence, it delays only the first start.
+        // On a sequence, it is an interval before its items, played again at each loop.
         public static T SetDelay<T>(this T tween, float delay) where T : Tween
         {
+            var sequence = tween as Sequence;
+            if (sequence != null)
+            {
+                sequence.PrependInterval(delay);
+                return tween;
+            }
             tween.delay = delay;
             tween.delayLeft = delay;
+            return tween;
+        }
+
+        public static T SetAutoKill<T>(this T tween, bool autoKillOnCompletion) where T : Tween
+        {
+            tween.autoKill = autoKillOnCompletion;
             return tween;
         }
 

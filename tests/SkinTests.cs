@@ -17,6 +17,11 @@ public class SkinTests
         Assert.Equal(-5, skins.boat2.transform.position.x, 3);
         Assert.Equal(-15, skins.tree.transform.rotation.eulerAngles.z, 3);
 
+        // Both loops take 4 boatTime: a loop later, the boats stand as they stood.
+        Host.Run(4 * skins.boatTime);
+        Assert.Equal(-4, skins.boat.transform.position.x, 3);
+        Assert.Equal(-5, skins.boat2.transform.position.x, 3);
+
         skins.restartAnimation();
         Host.Step(0.02f);
         Assert.InRange(skins.boat.transform.position.x, 3.9f, 4);
@@ -39,6 +44,24 @@ public class SkinTests
         // The spider starts cobwebTime seconds in.
         Host.Run(skins.spiderTime - 1);
         Assert.Equal(2, skins.spider.transform.position.y, 3);
+
+        skins.restartAnimation();
+        Host.Step(0.02f);
+        Assert.Equal(5, skins.cobweb.transform.position.y, 3);
+    }
+
+    [Fact]
+    public void Skin4DragonTurnsAtEachEnd()
+    {
+        var scene = new Scene(4);
+        var skins = scene.skins;
+        skins.enableSkinItems();
+        skins.startAnimation();
+
+        Host.Run(skins.dragon1Time + 1);
+        Assert.Equal(180, skins.dragon1.transform.rotation.eulerAngles.y, 3);
+        Host.Run(skins.dragon1Time);
+        Assert.Equal(0, skins.dragon1.transform.rotation.eulerAngles.y, 3);
     }
 
     [Fact]
