@@ -151,19 +151,19 @@ public class SkinAnimation : MonoBehaviour
             case 2:
                 break;
             case 3:
-                skin3Aimation();
+                skin3Animation();
                 break;
             case 4:
-                skin4Aimation();
+                skin4Animation();
                 break;
             case 5:
-                skin5Aimation();
+                skin5Animation();
                 break;
             case 6:
-                skin6Aimation();
+                skin6Animation();
                 break;
             case  7:
-                skin7Aimation();
+                skin7Animation();
                 break;
         }
     }
@@ -307,7 +307,7 @@ public class SkinAnimation : MonoBehaviour
     }
 
     //skin4
-    public void skin4Aimation()
+    public void skin4Animation()
     {
         eggSeq = DOTween.Sequence();
         Debug.Log("orign rot " + originRot);
@@ -353,7 +353,7 @@ public class SkinAnimation : MonoBehaviour
     }
 
     //skin5
-    public void skin5Aimation()
+    public void skin5Animation()
     {
         orangSeq = DOTween.Sequence();
         // The orang drops to world y 0 over orangTime seconds. It returns elastically to its
@@ -378,7 +378,7 @@ public class SkinAnimation : MonoBehaviour
     }
 
     //camel
-    public void skin3Aimation()
+    public void skin3Animation()
     {
         camelSeq1 = DOTween.Sequence();
         camelSeq1.Append(camel.transform.DOMoveX(-originPos.x, camelTime));
@@ -401,7 +401,7 @@ public class SkinAnimation : MonoBehaviour
         camel.SetActive(false);
     }
 
-    public void skin6Aimation()
+    public void skin6Animation()
     {
         cobwebSeq = DOTween.Sequence();
         // The web lowers to 57 percent of its start height, for example from y 5 to 2.85. It plays
@@ -439,7 +439,7 @@ public class SkinAnimation : MonoBehaviour
     }
 
 
-    public void skin7Aimation()
+    public void skin7Animation()
     {
         // Each call plays a new copy of the bat cloud.
         var p = Instantiate(batCloudParticle);
