@@ -25,7 +25,7 @@ public class SkinAnimation : MonoBehaviour
     private Sequence treeSeq;
     public int boatTime = 60;
     private Sequence boatSeq;
-    private Sequence boarSeq2;
+    private Sequence boatSeq2;
     public GameObject dragon1;
     public GameObject dragon2;
     public GameObject terron;
@@ -237,7 +237,7 @@ public class SkinAnimation : MonoBehaviour
             case 1:
                 treeSeq.Restart();
                 boatSeq.Restart();
-                boarSeq2.Restart();
+                boatSeq2.Restart();
                 break;
             case 2:
                 rock1Seq.Restart();
@@ -279,14 +279,14 @@ public class SkinAnimation : MonoBehaviour
         boatSeq.SetLoops(-1);
 
 
-        boarSeq2 = DOTween.Sequence();
-        boarSeq2.Append(boat2.transform.DOMoveX(-originPos3.x, boatTime));
-        boarSeq2.Append(boat2.transform.DOMoveX(originPos3.x, boatTime).SetDelay(boatTime));
+        boatSeq2 = DOTween.Sequence();
+        boatSeq2.Append(boat2.transform.DOMoveX(-originPos3.x, boatTime));
+        boatSeq2.Append(boat2.transform.DOMoveX(originPos3.x, boatTime).SetDelay(boatTime));
         boatSeq.AppendInterval(boatTime);
         // Delays each of boat2's loops by boatTime, as boatSeq waits boatTime at its end, so both
         // loops take 4 boatTime and the two boats do not move in step.
-        boarSeq2.SetDelay(boatTime);
-        boarSeq2.SetLoops(-1);
+        boatSeq2.SetDelay(boatTime);
+        boatSeq2.SetLoops(-1);
     }
 
     public void enableSkin1Items()
