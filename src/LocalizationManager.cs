@@ -27,8 +27,7 @@ public class LocalizationManager
     {
         dic = new Dictionary<string, string>();
         TextAsset text = Resources.Load<TextAsset>(Macros.GetInstance().systemLanguage);
-        string tex = text.text;
-        string[] lines = tex.Split("\r\n".ToCharArray(),System.StringSplitOptions.RemoveEmptyEntries);
+        string[] lines = text.text.Split("\r\n".ToCharArray(),System.StringSplitOptions.RemoveEmptyEntries);
         Debug.Log("lines " + lines.Length);
         
         foreach (string line in lines)

@@ -63,7 +63,6 @@ public class ParticleManager : MonoBehaviour
     public void ExploreParticle(Vector3 pos,int tag)
     {
         ParticleSystem particle;
-        Vector3 newPos = pos;
         int skin = GameController.GetInstance().getCurrentSkin();
         if (skin == 4 || skin == 5 || skin == 6 || skin == 7)
         {
@@ -144,10 +143,10 @@ public class ParticleManager : MonoBehaviour
         if (skin == 8)
         {
             int paintRandom = Random.Range(0, 8);
-            startPaintParticle(newPos,tag,paintRandom);
+            startPaintParticle(pos,tag,paintRandom);
         }
 
-        particle.transform.position = newPos;
+        particle.transform.position = pos;
         particle.Play();
         GameController.GetInstance().addBlastBallNum(1);
         Debug.Log("+++++++++++ " + GameController.GetInstance().getBlastBallNum());

@@ -55,9 +55,7 @@ public class QuadController : MonoBehaviour {
         {
             foreach(var c in coll.contacts)
             {
-                var  p = c.point;
-
-                ParticleManager.Instance.SmokeParticle(p);
+                ParticleManager.Instance.SmokeParticle(c.point);
                 AudioManager.Instance.hitAudio();
 
             }
